@@ -79,7 +79,12 @@ public class GameScene
         switch (words[0])
         {
             case "n":
-                Click(choiceManager.nextButton, () => choiceManager.NextEvent());
+                // The Next button's two listeners, in their order.
+                Click(choiceManager.nextButton, () =>
+                {
+                    choiceManager.NextEvent();
+                    backgroundManager.UpdateBackground();
+                });
                 break;
             case "1":
             case "2":

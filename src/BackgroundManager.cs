@@ -65,12 +65,22 @@ public class BackgroundManager : MonoBehaviour
     public void UpdateBackground()
     {
         if (playerVillage.currentLocation == "Forest") {
-
+            ShowLocation(forestFull);
         }
-        else if (playerVillage.currentLocation == "Sedona") { }
-        else if (playerVillage.currentLocation == "SedonaSnowy"){ }
-        else if (playerVillage.currentLocation == "Desert") { }
-        else if (playerVillage.currentLocation == "Canyon") { }
+        else if (playerVillage.currentLocation == "Sedona") { ShowLocation(sedonaFull); }
+        else if (playerVillage.currentLocation == "SedonaSnowy"){ ShowLocation(sedonaSnowyFull); }
+        else if (playerVillage.currentLocation == "Desert") { ShowLocation(desertFull); }
+        else if (playerVillage.currentLocation == "Canyon") { ShowLocation(canyonFull); }
+    }
+
+    /// <summary>
+    /// Shows only the given location's backdrop and holds it as the current one.
+    /// </summary>
+    private void ShowLocation(GameObject location)
+    {
+        DeactivateBackground();
+        currentLocation = location;
+        currentLocation.SetActive(true);
     }
 
     /// <summary>

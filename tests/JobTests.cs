@@ -142,4 +142,21 @@ public class JobTests
         game.Command("n");
         Assert.DoesNotContain("winds of change", game.choiceManager.displayText.text);
     }
+
+    [Fact]
+    public void TheBackdropFollowsTheLocation()
+    {
+        GameScene game = new GameScene();
+        game.choiceManager.RunChoice("resourceEvent");
+        game.Command("2");
+        game.Command("n");
+        GameObject[] backdrops = typeof(BackgroundManager).GetFields().Where(field => field.FieldType == typeof(GameObject))
+            .Select(field => (GameObject)field.GetValue(game.backgroundManager)).ToArray();
+        Assert.Equal(new[] { "forestFull" }, backdrops.Where(backdrop => backdrop.activeSelf).Select(backdrop => backdrop.name));
+
+        game.Command("1");
+        game.playerVillage.currentLocation = "desert";
+        game.Command("n");
+        Assert.Equal(new[] { "forestFull" }, backdrops.Where(backdrop => backdrop.activeSelf).Select(backdrop => backdrop.name));
+    }
 }
