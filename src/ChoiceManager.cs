@@ -466,24 +466,24 @@ public class ChoiceManager : MonoBehaviour
         DeactivateButtons();
         if (choice == 1)
         {
-            // The same field is reused for voting weight: 0 equal, -1 women counted half, -2 women
-            // cannot vote, 1 men counted half.
-            playerVillage.womenJob = 0;
+            // womenVote values: 0 equal, -1 women counted half, -2 women cannot vote, 1 men counted
+            // half.
+            playerVillage.womenVote = 0;
             resultText.text = "Men and Womens' votes shall be treated equally.";
         }
         else if (choice == 2)
         {
-            playerVillage.womenJob = -1;
+            playerVillage.womenVote = -1;
             resultText.text = "Female votes shall be counted as half.";
         }
         else if (choice == 3)
         {
-            playerVillage.womenJob = -2;
+            playerVillage.womenVote = -2;
             resultText.text = "Females can no longer vote.";
         }
         else if (choice == 4)
         {
-            playerVillage.womenJob = 1;
+            playerVillage.womenVote = 1;
             resultText.text = "Male votes shall be counted as half.";
         }
 
@@ -1067,9 +1067,7 @@ public class ChoiceManager : MonoBehaviour
             playerVillage.waterChange -= 10;
             playerVillage.tradeGoodsChange -= 10;
             playerVillage.armsChange -= 10;
-            // This option reduces the herb total immediately, where the same option in WarEvent2
-            // uses the herbsChange field.
-            playerVillage.herbs -= 10;
+            playerVillage.herbsChange -= 10;
             playerVillage.peaceful += 1;
             resultText.text = "We have lost much, but we shall strive to begin anew. As long as we have each other we  shall survive.";
         }

@@ -96,10 +96,9 @@ public class RandomEventManager : MonoBehaviour {
 
         turn++;
 
-        if (nextCriticalEventTurn == turn)
+        // Once all eight critical events have passed, every turn draws a random event.
+        if (nextCriticalEventTurn == turn && passedCriticalEvents < criticalEvents.GetLength(0))
         {
-            // Throws once all eight critical events have passed, because the index runs past the
-            // array.
             eventDescription = criticalEvents[passedCriticalEvents, 0];
             passedCriticalEvents++;
             // Random.Range with ints excludes the upper bound, so the next critical event comes 3
@@ -192,6 +191,11 @@ public class RandomEventManager : MonoBehaviour {
             ChanceCalculator(ref relationsPuebloEvents);
             eventSelected = RandomizeEvents(relationsPuebloEvents);
         }
+
+        // The drawn event becomes the newest of the last three; the oldest drops out.
+        previousEvents[2] = previousEvents[1];
+        previousEvents[1] = previousEvents[0];
+        previousEvents[0] = eventSelected;
 
         // Returns an empty string if the drawn category has no matching branch.
         return eventSelected;

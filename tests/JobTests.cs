@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
 using UnityEngine;
@@ -158,5 +159,70 @@ public class JobTests
         game.playerVillage.currentLocation = "desert";
         game.Command("n");
         Assert.Equal(new[] { "forestFull" }, backdrops.Where(backdrop => backdrop.activeSelf).Select(backdrop => backdrop.name));
+    }
+
+    [Fact]
+    public void CriticalEventsComeInOrderEachFollowedByTheChief()
+    {
+        GameScene game = new GameScene();
+        RandomEventManager events = game.scriptManager.GetComponent<RandomEventManager>();
+        string[] critical = { "WomenJob", "WomenVote", "Farming", "Catholic", "Livestock", "Westernization", "Revolution", "MexicanAmericanWar" };
+        string[] random = { "resourceEvent", "TradeEvent1", "TradeEvent2", "WarEvent1", "WarEvent2" };
+        List<string> drawn = Enumerable.Range(0, 80).Select(call => events.GetEvent()).ToList();
+        List<string> turns = drawn.Where(name => name != "Chief").ToList();
+        Assert.Equal(critical, turns.Where(critical.Contains));
+        int[] at = critical.Select(name => turns.IndexOf(name)).ToArray();
+        Assert.Equal(0, at[0]);
+        Assert.All(at.Skip(1).Zip(at, (next, last) => next - last), gap => Assert.InRange(gap, 3, 5));
+        Assert.All(critical, name => Assert.Equal("Chief", drawn[drawn.IndexOf(name) + 1]));
+        Assert.Equal(critical.Length, drawn.Count(name => name == "Chief"));
+        Assert.All(turns.Where(name => !critical.Contains(name)), name => Assert.Contains(name, random));
+    }
+
+    [Fact]
+    public void AnEventAmongTheLastThreeIsHalfAsLikely()
+    {
+        GameScene game = new GameScene();
+        RandomEventManager events = game.scriptManager.GetComponent<RandomEventManager>();
+        UnityEngine.Random.seed = 7;
+        List<string> drawn = Enumerable.Range(0, 6000).Select(call => events.GetEvent()).ToList();
+        // Two draws in a row from the trade or the war events: the same one again, or the other.
+        int same = 0, other = 0;
+        for (int i = 1; i < drawn.Count; i++)
+        {
+            string kind = drawn[i - 1].TrimEnd('1', '2');
+            if ((kind == "TradeEvent" || kind == "WarEvent") && drawn[i].StartsWith(kind))
+            {
+                if (drawn[i] == drawn[i - 1]) same++; else other++;
+            }
+        }
+        Assert.InRange(same, other / 2, other * 3 / 4);
+    }
+
+    [Fact]
+    public void TheWomensVoteKeepsTheirJob()
+    {
+        GameScene game = new GameScene();
+        game.choiceManager.RunChoice("WomenJob");
+        game.Command("2");
+        game.choiceManager.RunChoice("WomenVote");
+        game.Command("2");
+        Assert.Equal(2, game.playerVillage.womenJob);
+        Assert.Equal(-1, game.playerVillage.womenVote);
+    }
+
+    [Fact]
+    public void FleeingTheApacheLosesHerbsThroughTheChanges()
+    {
+        GameScene game = new GameScene();
+        int herbs = game.playerVillage.herbs;
+        game.choiceManager.RunChoice("WarEvent1");
+        game.Command("3");
+        Assert.True(game.choiceManager.herbsChangeDisplay.activeSelf);
+        Assert.Equal("-10", game.choiceManager.herbsChangeDisplay.GetComponent<Text>().text);
+        Assert.Equal(herbs, game.playerVillage.herbs);
+        int change = game.playerVillage.herbsChange;
+        game.Command("n");
+        Assert.Equal(herbs + change, game.playerVillage.herbs);
     }
 }
