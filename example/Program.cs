@@ -27,12 +27,13 @@ public class GameScene
 
         foreach (FieldInfo field in typeof(ChoiceManager).GetFields())
         {
-            GameObject item = new GameObject(field.Name);
             if (field.Name == "scriptManager")
             {
                 field.SetValue(choiceManager, scriptManager);
+                continue;
             }
-            else if (field.FieldType == typeof(Text))
+            GameObject item = new GameObject(field.Name);
+            if (field.FieldType == typeof(Text))
             {
                 field.SetValue(choiceManager, item.AddComponent<Text>());
             }
@@ -64,6 +65,12 @@ public class GameScene
     private static FieldInfo[] Fields(object owner)
     {
         return owner.GetType().GetFields().Where(field => field.FieldType == typeof(GameObject)).ToArray();
+    }
+
+    // The objects that a script's GameObject fields hold.
+    public static GameObject[] Objects(object owner)
+    {
+        return Fields(owner).Select(field => (GameObject)field.GetValue(owner)).ToArray();
     }
 
     private GameObject[] Choices()
@@ -143,14 +150,14 @@ public class GameScene
         Text[] resources = { choiceManager.health, choiceManager.population, choiceManager.food, choiceManager.water,
             choiceManager.wood, choiceManager.herbs, choiceManager.arms, choiceManager.tradeGoods };
         Console.WriteLine(string.Join("  ", resources.Select(text => text.gameObject.name + " " + text.text)));
-        Console.WriteLine("Changes: " + string.Join("  ", Fields(choiceManager).Select(field => (GameObject)field.GetValue(choiceManager))
+        Console.WriteLine("Changes: " + string.Join("  ", Objects(choiceManager)
             .Where(item => item.name.EndsWith("ChangeDisplay") && item.activeSelf)
             .Select(item => item.name.Replace("ChangeDisplay", string.Empty) + " " + item.GetComponent<Text>().text)));
         if (chiefManager.chiefOverlay.activeSelf)
         {
             Console.WriteLine("Chief overlay open: chief '" + chiefManager.chiefName.text + "', tribe '" + chiefManager.tribeName.text + "'");
         }
-        Console.WriteLine("Backdrop: " + string.Join(" ", Fields(backgroundManager).Select(field => (GameObject)field.GetValue(backgroundManager))
+        Console.WriteLine("Backdrop: " + string.Join(" ", Objects(backgroundManager)
             .Where(backdrop => backdrop.activeSelf).Select(backdrop => backdrop.name)));
     }
 }

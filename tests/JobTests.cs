@@ -151,8 +151,7 @@ public class JobTests
         game.choiceManager.RunChoice("resourceEvent");
         game.Command("2");
         game.Command("n");
-        GameObject[] backdrops = typeof(BackgroundManager).GetFields().Where(field => field.FieldType == typeof(GameObject))
-            .Select(field => (GameObject)field.GetValue(game.backgroundManager)).ToArray();
+        GameObject[] backdrops = GameScene.Objects(game.backgroundManager);
         Assert.Equal(new[] { "forestFull" }, backdrops.Where(backdrop => backdrop.activeSelf).Select(backdrop => backdrop.name));
 
         game.Command("1");
