@@ -525,8 +525,8 @@ public class ChoiceManager : MonoBehaviour
             // integer division taken left to right, so 300 arms over 10 people gives 3. A score of
             // 5 or more is the success branch. With peaceful 2 and a roll of 4, that example
             // scores 4 - 2 + 3 = 5 and succeeds.
-            int pd = UnityEngine.Random.Range(0, 10) - playerVillage.peaceful + playerVillage.arms / playerVillage.population / 10;
-            if (pd < 5)
+            int battleScore = UnityEngine.Random.Range(0, 10) - playerVillage.peaceful + playerVillage.arms / playerVillage.population / 10;
+            if (battleScore < 5)
             {
                 playerVillage.farming = false;
                 resultText.text = "The Pueblo hid their strength well. They escaped with their lives and their seeds.";
@@ -582,8 +582,8 @@ public class ChoiceManager : MonoBehaviour
         {
             // Same roll as the Pueblo raid but with a -3 offset, so three more points are needed
             // to reach the success branch.
-            int pd = UnityEngine.Random.Range(0, 10) - playerVillage.peaceful + playerVillage.arms / playerVillage.population / 10 - 3;
-            if (pd < 5)
+            int battleScore = UnityEngine.Random.Range(0, 10) - playerVillage.peaceful + playerVillage.arms / playerVillage.population / 10 - 3;
+            if (battleScore < 5)
             {
                 playerVillage.catholic = false;
                 resultText.text = "They escaped with their lives, but the white men will think twice before returning to teach their lies.";
@@ -632,8 +632,8 @@ public class ChoiceManager : MonoBehaviour
         {
             // Offset -2 here and -3 in the next option, so the bolder raid is the harder one to
             // win.
-            int pd = UnityEngine.Random.Range(0, 10) - playerVillage.peaceful + playerVillage.arms / playerVillage.population / 10 - 2;
-            if (pd < 5)
+            int battleScore = UnityEngine.Random.Range(0, 10) - playerVillage.peaceful + playerVillage.arms / playerVillage.population / 10 - 2;
+            if (battleScore < 5)
             {
                 playerVillage.livestock = 0;
                 resultText.text = "The white men are more hostile than they appeared. We suffered more losses than we anticipated. The beasts shall be consumed as was intended.";
@@ -650,8 +650,8 @@ public class ChoiceManager : MonoBehaviour
         }
         else if (choice == 4)
         {
-            int pd = UnityEngine.Random.Range(0, 10) - playerVillage.peaceful + playerVillage.arms / playerVillage.population / 10 - 3;
-            if (pd < 5)
+            int battleScore = UnityEngine.Random.Range(0, 10) - playerVillage.peaceful + playerVillage.arms / playerVillage.population / 10 - 3;
+            if (battleScore < 5)
             {
                 playerVillage.livestock = 0;
                 resultText.text = "The beasts were slain during the battle. None have come out victorious this day.";
@@ -714,8 +714,8 @@ public class ChoiceManager : MonoBehaviour
         {
             // Offset -4, the hardest roll among these events. The -2 in the next option makes
             // siding with the Mexicans easier to win.
-            int pd = UnityEngine.Random.Range(0, 10) - playerVillage.peaceful + playerVillage.arms / playerVillage.population / 10 - 4;
-            if (pd < 5)
+            int battleScore = UnityEngine.Random.Range(0, 10) - playerVillage.peaceful + playerVillage.arms / playerVillage.population / 10 - 4;
+            if (battleScore < 5)
             {
                 resultText.text = "Our warriors have not returned from battle. The Spaniards say that the rebels have been victorious. The losses have been too great.";
                 playerVillage.spanish += 1;
@@ -732,8 +732,8 @@ public class ChoiceManager : MonoBehaviour
         }
         else if (choice == 2)
         {
-            int pd = UnityEngine.Random.Range(0, 10) - playerVillage.peaceful + playerVillage.arms / playerVillage.population / 10 - 2;
-            if (pd < 5)
+            int battleScore = UnityEngine.Random.Range(0, 10) - playerVillage.peaceful + playerVillage.arms / playerVillage.population / 10 - 2;
+            if (battleScore < 5)
             {
                 resultText.text = "Our warriors have not returned from battle. The Spanish Empire has kept its hold on the people of these lands. The losses of our tribe have been great.";
                 playerVillage.otherTribes += 1;
@@ -770,8 +770,8 @@ public class ChoiceManager : MonoBehaviour
         DeactivateButtons();
         if (choice == 1)
         {
-            int pd = UnityEngine.Random.Range(0, 10) - playerVillage.peaceful + playerVillage.arms / playerVillage.population / 10 - 2;
-            if (pd < 5)
+            int battleScore = UnityEngine.Random.Range(0, 10) - playerVillage.peaceful + playerVillage.arms / playerVillage.population / 10 - 2;
+            if (battleScore < 5)
             {
                 resultText.text = "Fail";
                 playerVillage.peaceful -= 2;
@@ -786,8 +786,8 @@ public class ChoiceManager : MonoBehaviour
         {
             // Offset -5, so siding with the Mexicans needs a score three points higher than siding
             // with the Americans.
-            int pd = UnityEngine.Random.Range(0, 10) - playerVillage.peaceful + playerVillage.arms / playerVillage.population / 10 - 5;
-            if (pd < 5)
+            int battleScore = UnityEngine.Random.Range(0, 10) - playerVillage.peaceful + playerVillage.arms / playerVillage.population / 10 - 5;
+            if (battleScore < 5)
             {
                 resultText.text = "Fail";
                 playerVillage.peaceful -= 2;
