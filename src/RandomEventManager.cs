@@ -63,7 +63,7 @@ public class RandomEventManager : MonoBehaviour {
     int nextCriticalEventTurn = 1;
     bool isChief = false;
 
-    List<string> storeArray = new List<string>();
+    List<string> eventBank = new List<string>();
 
     int turn = 0;
     int passedCriticalEvents = 0;
@@ -124,69 +124,69 @@ public class RandomEventManager : MonoBehaviour {
         string eventSelected = string.Empty;
 
         // Clear Event Bank
-        storeArray.Clear();
+        eventBank.Clear();
 
         // Assign Event Categories to Event Bank
-        EventChanceCalulator(ref eventTypes);
+        EventChanceCalculator(ref eventTypes);
 
         for (int i = 0; i < eventTypes.GetLength(0); i++)
         {
             eventCount += Int32.Parse(eventTypes[i, 1]);
             for (int x = 0; x < (Int32.Parse(eventTypes[i, 1])); x++)
             {
-                storeArray.Add(eventTypes[i, 0]);
+                eventBank.Add(eventTypes[i, 0]);
             }
         }
 
         // The upper bound is excluded, so the index always falls inside the bank.
         eventNumber = UnityEngine.Random.Range(0, eventCount);
 
-        if (storeArray[eventNumber] == "resourceEvents")
+        if (eventBank[eventNumber] == "resourceEvents")
         {
             ChanceCalculator(ref resourceEvents);
             eventSelected = RandomizeEvents(resourceEvents);
         }
-        else if (storeArray[eventNumber] == "tradeEvents")
+        else if (eventBank[eventNumber] == "tradeEvents")
         {
             ChanceCalculator(ref tradeEvents);
             eventSelected = RandomizeEvents(tradeEvents);
         }
-        else if (storeArray[eventNumber] == "chieftainEvents")
+        else if (eventBank[eventNumber] == "chieftainEvents")
         {
             ChanceCalculator(ref chieftainEvents);
             eventSelected = RandomizeEvents(chieftainEvents);
         }
-        else if (storeArray[eventNumber] == "movementEvents")
+        else if (eventBank[eventNumber] == "movementEvents")
         {
             ChanceCalculator(ref movementEvents);
             eventSelected = RandomizeEvents(movementEvents);
         }
-        else if (storeArray[eventNumber] == "weatherEvents")
+        else if (eventBank[eventNumber] == "weatherEvents")
         {
             ChanceCalculator(ref weatherEvents);
             eventSelected = RandomizeEvents(weatherEvents);
         }
-        else if (storeArray[eventNumber] == "warEvents")
+        else if (eventBank[eventNumber] == "warEvents")
         {
             ChanceCalculator(ref warEvents);
             eventSelected = RandomizeEvents(warEvents);
         }
-        else if (storeArray[eventNumber] == "specialConditionEvents")
+        else if (eventBank[eventNumber] == "specialConditionEvents")
         {
             ChanceCalculator(ref specialConditionEvents);
             eventSelected = RandomizeEvents(specialConditionEvents);
         }
-        else if (storeArray[eventNumber] == "relationsOtherEvents")
+        else if (eventBank[eventNumber] == "relationsOtherEvents")
         {
             ChanceCalculator(ref relationsOtherEvents);
             eventSelected = RandomizeEvents(relationsOtherEvents);
         }
-        else if (storeArray[eventNumber] == "relationsSpanishEvents")
+        else if (eventBank[eventNumber] == "relationsSpanishEvents")
         {
             ChanceCalculator(ref relationsSpanishEvents);
             eventSelected = RandomizeEvents(relationsSpanishEvents);
         }
-        else if (storeArray[eventNumber] == "relationsPuebloEvents")
+        else if (eventBank[eventNumber] == "relationsPuebloEvents")
         {
             ChanceCalculator(ref relationsPuebloEvents);
             eventSelected = RandomizeEvents(relationsPuebloEvents);
@@ -225,7 +225,7 @@ public class RandomEventManager : MonoBehaviour {
     /// <summary>
     /// Gives every row weight "1"; weights are stored as strings and parsed when the bank is built.
     /// </summary>
-    private void EventChanceCalulator(ref string[,] arrayIn)
+    private void EventChanceCalculator(ref string[,] arrayIn)
     {
         for (int i = 0; i < arrayIn.GetLength(0); i++)
         {
@@ -234,7 +234,7 @@ public class RandomEventManager : MonoBehaviour {
     }
 
     /// <summary>
-    /// Draws one event name with chance proportional to its weight; storeArray is reused and
+    /// Draws one event name with chance proportional to its weight; eventBank is reused and
     /// cleared here, so the category bank is lost after this call.
     /// </summary>
     private string RandomizeEvents(string[,] arrayIn)
@@ -243,21 +243,21 @@ public class RandomEventManager : MonoBehaviour {
         int eventNumber = 0;
 
         // Clear Event Bank
-        storeArray.Clear();
+        eventBank.Clear();
 
         for (int i = 0; i < arrayIn.GetLength(0); i++)
         {
             eventCount += Int32.Parse(arrayIn[i, 1]);
             for (int x = 0; x < (Int32.Parse(arrayIn[i, 1])); x++)
             {
-                storeArray.Add(arrayIn[i, 0]);
+                eventBank.Add(arrayIn[i, 0]);
             }
         }
 
         eventNumber = UnityEngine.Random.Range(0, eventCount);
 
         // Event description
-        return storeArray[eventNumber];
+        return eventBank[eventNumber];
     }
 
 }
