@@ -60,11 +60,11 @@ public class ChoiceManager : MonoBehaviour
         }
         else
         {
-            // RunChoice runs before UpdateRecourses. The totals therefore take in the change
+            // RunChoice runs before UpdateResources. The totals therefore take in the change
             // fields left by the previous event's Action handler, not the event being shown now.
             RunChoice(randomEventManager.GetEvent());
             this.nextButton.GetComponent<Button>().interactable = false;
-			UpdateRecourses();
+			UpdateResources();
         }
     }
 
@@ -98,7 +98,7 @@ public class ChoiceManager : MonoBehaviour
         this.resultOverlay.SetActive(true);
         // Zeroing the change fields here means every Action handler, which calls this first,
         // starts its own adjustments from 0 rather than adding to last turn's.
-        this.UpdateRecoursesChange();
+        this.ResetResourcesChange();
         button1.GetComponent<Button>().interactable = false;
         button2.GetComponent<Button>().interactable = false;
         button3.GetComponent<Button>().interactable = false;
@@ -139,7 +139,7 @@ public class ChoiceManager : MonoBehaviour
     }
 
     //resets all the resource chage display numbers
-    private void UpdateRecoursesChange()
+    private void ResetResourcesChange()
     {
         playerVillage.healthChange = 0;
         playerVillage.populationChange = 0;
@@ -318,7 +318,7 @@ public class ChoiceManager : MonoBehaviour
 	}
 
     //atualy adds the changes
-    private void UpdateRecourses()
+    private void UpdateResources()
     {
         playerVillage.health += playerVillage.healthChange;
         playerVillage.population += playerVillage.populationChange;
