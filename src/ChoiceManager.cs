@@ -275,7 +275,7 @@ public class ChoiceManager : MonoBehaviour
 
 		// Herbs measured against one unit per five people, capped at 1 and then scaled to 0..10.
 		// This is the only ratio that can add to health.
-		float herbRatio = (float)((float)(playerVillage.herbs) / (float)(playerVillage.population / 5f));
+		float herbRatio = (float)(playerVillage.herbs) / (playerVillage.population / 5f);
 		if (herbRatio > 1)
 		{
 			herbRatio = 1;
@@ -293,7 +293,7 @@ public class ChoiceManager : MonoBehaviour
 
 		// Water measured against one unit per two people, capped at 2 and shifted by -2. Like
 		// food, it can only lower health.
-		float waterRatio = (float)(playerVillage.water) / (float)(playerVillage.population / 2f);
+		float waterRatio = (float)(playerVillage.water) / (playerVillage.population / 2f);
 		if (waterRatio > 2)
 		{
 			waterRatio = 2;
@@ -302,7 +302,7 @@ public class ChoiceManager : MonoBehaviour
 
 		// Wood measured against one unit per ten people, capped at 1 and shifted by -1. It lies in
 		// (-inf, 0] for non-negative stocks.
-		float woodRatio = (float)(playerVillage.wood) / (float)(playerVillage.population / 10f);
+		float woodRatio = (float)(playerVillage.wood) / (playerVillage.population / 10f);
 		if (woodRatio > 1)
 		{
 			woodRatio = 1;
