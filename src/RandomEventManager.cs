@@ -61,7 +61,7 @@ public class RandomEventManager : MonoBehaviour {
     /// Starting at 1 makes the first call to GetEvent return the first critical event.
     /// </summary>
     int nextCriticalEventTurn = 1;
-    bool isChief = false;
+    bool isChiefEvent = false;
 
     List<string> eventBank = new List<string>();
 
@@ -88,9 +88,9 @@ public class RandomEventManager : MonoBehaviour {
     public string GetEvent()
     {
         string eventDescription = string.Empty;
-        if(isChief)
+        if(isChiefEvent)
         {
-            isChief = false;
+            isChiefEvent = false;
             return "Chief";
         }
 
@@ -104,7 +104,7 @@ public class RandomEventManager : MonoBehaviour {
             // Random.Range with ints excludes the upper bound, so the next critical event comes 3
             // to 5 turns later.
             nextCriticalEventTurn = turn + UnityEngine.Random.Range(3, 6);
-            isChief = true;
+            isChiefEvent = true;
             return eventDescription;
         }
         else
