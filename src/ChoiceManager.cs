@@ -50,13 +50,13 @@ public class ChoiceManager : MonoBehaviour
     {
         Debug.Log("INTERFACE - Next button clicked");
         // Set only by choosing to replace the chief. The next press of Next then runs the NewChief
-        // event instead of a random one, and skips the resource update for that turn.
+        // event instead of a random one.
         if (isNewChiefEvent)
         {
-            // No resource update on this path, so the changes from ChiefAction carry over until a
-            // later random event applies them.
+            // The changes from ChiefAction are applied here, before NewChiefAction zeroes them.
             RunChoice("NewChief");
             this.nextButton.GetComponent<Button>().interactable = false;
+            UpdateResources();
         }
         else
         {
@@ -522,10 +522,10 @@ public class ChoiceManager : MonoBehaviour
         {
             // Outcome roll. Random.Range(int, int) excludes its upper bound, so the roll is 0..9.
             // Peacefulness lowers the score and arms per head raise it. arms / population / 10 is
-            // integer division taken left to right, so 300 arms over 10 people gives 3. A score of
-            // 5 or more is the success branch. With peaceful 2 and a roll of 4, that example
-            // scores 4 - 2 + 3 = 5 and succeeds.
-            int battleScore = UnityEngine.Random.Range(0, 10) - playerVillage.peaceful + playerVillage.arms / playerVillage.population / 10;
+            // integer division taken left to right, so 300 arms over 10 people gives 3; a population
+            // below 1 counts as 1. A score of 5 or more is the success branch. With peaceful 2 and a
+            // roll of 4, that example scores 4 - 2 + 3 = 5 and succeeds.
+            int battleScore = UnityEngine.Random.Range(0, 10) - playerVillage.peaceful + playerVillage.arms / Math.Max(playerVillage.population, 1) / 10;
             if (battleScore < 5)
             {
                 playerVillage.farming = false;
@@ -582,7 +582,7 @@ public class ChoiceManager : MonoBehaviour
         {
             // Same roll as the Pueblo raid but with a -3 offset, so three more points are needed
             // to reach the success branch.
-            int battleScore = UnityEngine.Random.Range(0, 10) - playerVillage.peaceful + playerVillage.arms / playerVillage.population / 10 - 3;
+            int battleScore = UnityEngine.Random.Range(0, 10) - playerVillage.peaceful + playerVillage.arms / Math.Max(playerVillage.population, 1) / 10 - 3;
             if (battleScore < 5)
             {
                 playerVillage.catholic = false;
@@ -632,7 +632,7 @@ public class ChoiceManager : MonoBehaviour
         {
             // Offset -2 here and -3 in the next option, so the bolder raid is the harder one to
             // win.
-            int battleScore = UnityEngine.Random.Range(0, 10) - playerVillage.peaceful + playerVillage.arms / playerVillage.population / 10 - 2;
+            int battleScore = UnityEngine.Random.Range(0, 10) - playerVillage.peaceful + playerVillage.arms / Math.Max(playerVillage.population, 1) / 10 - 2;
             if (battleScore < 5)
             {
                 playerVillage.livestock = 0;
@@ -650,7 +650,7 @@ public class ChoiceManager : MonoBehaviour
         }
         else if (choice == 4)
         {
-            int battleScore = UnityEngine.Random.Range(0, 10) - playerVillage.peaceful + playerVillage.arms / playerVillage.population / 10 - 3;
+            int battleScore = UnityEngine.Random.Range(0, 10) - playerVillage.peaceful + playerVillage.arms / Math.Max(playerVillage.population, 1) / 10 - 3;
             if (battleScore < 5)
             {
                 playerVillage.livestock = 0;
@@ -714,7 +714,7 @@ public class ChoiceManager : MonoBehaviour
         {
             // Offset -4, the hardest roll among these events. The -2 in the next option makes
             // siding with the Mexicans easier to win.
-            int battleScore = UnityEngine.Random.Range(0, 10) - playerVillage.peaceful + playerVillage.arms / playerVillage.population / 10 - 4;
+            int battleScore = UnityEngine.Random.Range(0, 10) - playerVillage.peaceful + playerVillage.arms / Math.Max(playerVillage.population, 1) / 10 - 4;
             if (battleScore < 5)
             {
                 resultText.text = "Our warriors have not returned from battle. The Spaniards say that the rebels have been victorious. The losses have been too great.";
@@ -732,7 +732,7 @@ public class ChoiceManager : MonoBehaviour
         }
         else if (choice == 2)
         {
-            int battleScore = UnityEngine.Random.Range(0, 10) - playerVillage.peaceful + playerVillage.arms / playerVillage.population / 10 - 2;
+            int battleScore = UnityEngine.Random.Range(0, 10) - playerVillage.peaceful + playerVillage.arms / Math.Max(playerVillage.population, 1) / 10 - 2;
             if (battleScore < 5)
             {
                 resultText.text = "Our warriors have not returned from battle. The Spanish Empire has kept its hold on the people of these lands. The losses of our tribe have been great.";
@@ -770,7 +770,7 @@ public class ChoiceManager : MonoBehaviour
         DeactivateButtons();
         if (choice == 1)
         {
-            int battleScore = UnityEngine.Random.Range(0, 10) - playerVillage.peaceful + playerVillage.arms / playerVillage.population / 10 - 2;
+            int battleScore = UnityEngine.Random.Range(0, 10) - playerVillage.peaceful + playerVillage.arms / Math.Max(playerVillage.population, 1) / 10 - 2;
             if (battleScore < 5)
             {
                 resultText.text = "Fail";
@@ -786,7 +786,7 @@ public class ChoiceManager : MonoBehaviour
         {
             // Offset -5, so siding with the Mexicans needs a score three points higher than siding
             // with the Americans.
-            int battleScore = UnityEngine.Random.Range(0, 10) - playerVillage.peaceful + playerVillage.arms / playerVillage.population / 10 - 5;
+            int battleScore = UnityEngine.Random.Range(0, 10) - playerVillage.peaceful + playerVillage.arms / Math.Max(playerVillage.population, 1) / 10 - 5;
             if (battleScore < 5)
             {
                 resultText.text = "Fail";
@@ -818,26 +818,27 @@ public class ChoiceManager : MonoBehaviour
     void Resource1Action(int choice)
     {
         // Food and population change here at once, directly on the totals rather than through the
-        // change fields. The message is written to displayText instead of resultText.
+        // change fields.
         if (choice == 1)
         {
             playerVillage.food += 5;
-            displayText.text = "They happily give you some extra food.";
+            resultText.text = "They happily give you some extra food.";
         }
         else if (choice == 2)
         {
-            displayText.text = "They don't appear to be happy with you not accepting the food.";
+            resultText.text = "They don't appear to be happy with you not accepting the food.";
         }
         else if (choice == 3)
         {
             playerVillage.food += 10;
             // Integer arithmetic keeps three quarters rounded down, so 30 people become 22.
             playerVillage.population = (playerVillage.population * 3) / 4;
-            displayText.text = "You have successfully raided their village. However, they managed to take out some of you warriors.";
+            resultText.text = "You have successfully raided their village. However, they managed to take out some of you warriors.";
         }
         // Here the buttons are reset after the choice is handled, so these stock changes are not
         // zeroed by DeactivateButtons.
         DeactivateButtons();
+        UpdateResourcesChangeDisplay();
     }
 
     void Trade1()
@@ -854,19 +855,20 @@ public class ChoiceManager : MonoBehaviour
         if (choice == 1)
         {
             playerVillage.food += 5;
-            displayText.text = "They happily trade you some extra food.";
+            resultText.text = "They happily trade you some extra food.";
         }
         else if (choice == 2)
         {
-            displayText.text = "They don't appear to be happy with you not accepting the trade.";
+            resultText.text = "They don't appear to be happy with you not accepting the trade.";
         }
         else if (choice == 3)
         {
             playerVillage.food += 10;
             playerVillage.population = (playerVillage.population * 3) / 4;
-            displayText.text = "You have successfully raided their village. However, they managed to take out some of you warriors.";
+            resultText.text = "You have successfully raided their village. However, they managed to take out some of you warriors.";
         }
         DeactivateButtons();
+        UpdateResourcesChangeDisplay();
     }
 
     void Chieftain1()
@@ -881,13 +883,14 @@ public class ChoiceManager : MonoBehaviour
     {
         if (choice == 1)
         {
-            displayText.text = "Only time will tell if this was a good decision.";
+            resultText.text = "Only time will tell if this was a good decision.";
         }
         else if (choice == 2)
         {
-            displayText.text = "Only time will tell if this was a good decision.";
+            resultText.text = "Only time will tell if this was a good decision.";
         }
         DeactivateButtons();
+        UpdateResourcesChangeDisplay();
     }
 
     void Movement1()
@@ -902,13 +905,14 @@ public class ChoiceManager : MonoBehaviour
     {
         if (choice == 1)
         {
-            displayText.text = "You tread on new lands. They appear to be more fertile than where you were before.";
+            resultText.text = "You tread on new lands. They appear to be more fertile than where you were before.";
         }
         else if (choice == 2)
         {
-            displayText.text = "Your farms have grown as you have increased space for them.";
+            resultText.text = "Your farms have grown as you have increased space for them.";
         }
         DeactivateButtons();
+        UpdateResourcesChangeDisplay();
     }
 
     void Weather1()
@@ -924,17 +928,18 @@ public class ChoiceManager : MonoBehaviour
     {
         if (choice == 1)
         {
-            displayText.text = "You have lost what you left behind, but you are all alive.";
+            resultText.text = "You have lost what you left behind, but you are all alive.";
         }
         else if (choice == 2)
         {
-            displayText.text = "You have endured the strom, but some of the other tribe members were not able to.";
+            resultText.text = "You have endured the strom, but some of the other tribe members were not able to.";
         }
         else if (choice == 3)
         {
-            displayText.text = "Your fortifications have held. Unfortunately, you had to use some of your building resources.";
+            resultText.text = "Your fortifications have held. Unfortunately, you had to use some of your building resources.";
         }
         DeactivateButtons();
+        UpdateResourcesChangeDisplay();
     }
 
     void TradeEvent1()
@@ -958,16 +963,16 @@ public class ChoiceManager : MonoBehaviour
             playerVillage.foodChange += 10;
             playerVillage.herbsChange += 10;
             playerVillage.armsChange += 10;
-            displayText.text = "Our village is much better prepared should we find ourselves in need of extra goods.";
+            resultText.text = "Our village is much better prepared should we find ourselves in need of extra goods.";
         }
         else if (choice == 2)
         {
-            displayText.text = "The traders leave.";
+            resultText.text = "The traders leave.";
         }
         else if (choice == 3)
         {
             playerVillage.otherTribes -= 2;
-            displayText.text = "Proud and indignant, the traders depart from your village.";
+            resultText.text = "Proud and indignant, the traders depart from your village.";
         }
         else if (choice == 4)
         {
@@ -978,7 +983,7 @@ public class ChoiceManager : MonoBehaviour
             // Killing the traders gives the same goods as trading at no trade-goods cost, in
             // exchange for 5 population and 3 points with other tribes.
             playerVillage.populationChange -= 5;
-            displayText.text = "The traders are dead, but we have lost several skilled warriors. Their sacrifice will provide for our village.";
+            resultText.text = "The traders are dead, but we have lost several skilled warriors. Their sacrifice will provide for our village.";
         }
         UpdateResourcesChangeDisplay();
     }
@@ -1003,16 +1008,16 @@ public class ChoiceManager : MonoBehaviour
             playerVillage.woodChange += 10;
             playerVillage.waterChange += 10;
             playerVillage.peaceful += 1;
-            displayText.text = "These goods will be useful in the coming seasons.";
+            resultText.text = "These goods will be useful in the coming seasons.";
         }
         else if (choice == 2)
         {
-            displayText.text = "The traders leave.";
+            resultText.text = "The traders leave.";
         }
         else if (choice == 3)
         {
             playerVillage.spanish -= 2;
-            displayText.text = "Angry, the Spaniards depart from your tribe.";
+            resultText.text = "Angry, the Spaniards depart from your tribe.";
         }
         else if (choice == 4)
         {
@@ -1023,7 +1028,7 @@ public class ChoiceManager : MonoBehaviour
             // Same trade-off with the Spanish: the goods from option 1 without the trade-goods
             // cost, but 10 population and 3 Spanish points lost.
             playerVillage.populationChange -= 10;
-            displayText.text = "The Spaniards are slain, but they too were great warriors. Many of our men have fallen today. Let us hope the goods they provided for us were worth it.";
+            resultText.text = "The Spaniards are slain, but they too were great warriors. Many of our men have fallen today. Let us hope the goods they provided for us were worth it.";
         }
         UpdateResourcesChangeDisplay();
     }

@@ -98,6 +98,12 @@ public class JobTests
         Assert.False(choices.foodChangeDisplay.activeSelf);
         // Passive growth comes on top of the answer's own change: 10 people eat 10 * 1 + 4.
         Assert.Equal(14, game.playerVillage.foodChange);
+
+        choices.RunChoice("Weather1");
+        game.Command("2");
+        Assert.StartsWith("Heavy rains", choices.displayText.text);
+        Assert.StartsWith("You have endured the strom", choices.resultText.text);
+        Assert.Equal(14, game.playerVillage.foodChange);
     }
 
     [Fact]
